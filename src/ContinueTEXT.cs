@@ -9,7 +9,9 @@ public class ContinueTEXT : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Shows this class's own static level, which nothing here changes from 1.
+        // Shows the mission that Continue loads: the saved one, or 1 where none is saved.
+        level = PlayerPrefs.GetInt("level");
+        if (level == 0) level = 1;
         GetComponent<GUIText>().text = "Continue mission " + level;
 	}
 }

@@ -15,8 +15,8 @@ public class PauseMenu : MonoBehaviour {
 	void StartGame () {
         ui_pauset1.SetActive(false);
         ui_pauset2.SetActive(true);
-        level = 1;
-        Application.LoadLevel(level);
+        StartNewGame.level = 1;
+        Application.LoadLevel(StartNewGame.level);
 	}
     void ExitGame()
     {
@@ -30,8 +30,8 @@ public class PauseMenu : MonoBehaviour {
         ui_pauset2.SetActive(true);
         Car.Enablo = 1;
         // Same as Continue: a missing save reads as 0 and is changed to mission 1.
-        level=PlayerPrefs.GetInt("level");
-        if (level==0)level=1;
-        Application.LoadLevel(level);
+        StartNewGame.level=PlayerPrefs.GetInt("level");
+        if (StartNewGame.level==0)StartNewGame.level=1;
+        Application.LoadLevel(StartNewGame.level);
     }
 }
