@@ -37,10 +37,10 @@ namespace UnityEngine
 		public Vector3 position, localScale = new Vector3(1, 1, 1);
 		public N.Quaternion rotation = N.Quaternion.Identity;
 		public Vector3 localPosition { get { return position; } set { position = value; } }
+		const float rad = MathF.PI / 180;
 
 		static N.Quaternion Euler(float x, float y, float z)
 		{
-			const float rad = MathF.PI / 180;
 			return N.Quaternion.CreateFromYawPitchRoll(y * rad, x * rad, z * rad);
 		}
 		/// <summary>Turns by degrees about the object's own axes.</summary>
@@ -52,7 +52,7 @@ namespace UnityEngine
 		}
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
-			N.Quaternion turn = N.Quaternion.CreateFromAxisAngle(axis.ToNumerics(), angle * MathF.PI / 180);
+			N.Quaternion turn = N.Quaternion.CreateFromAxisAngle(axis.ToNumerics(), angle * rad);
 			N.Vector3 centre = point.ToNumerics();
 			position = Vector3.From(centre + N.Vector3.Transform(position.ToNumerics() - centre, turn));
 			rotation = turn * rotation;
