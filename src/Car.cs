@@ -115,10 +115,10 @@ public class Car : MonoBehaviour
         if (brake == 0) 
             {
              w1.GetComponent<WheelCollider>().brakeTorque = 0;
-             // With no brake held, w1 and w3 keep a small reverse torque of -10 every frame. This
-             // overrides any gas torque on those two wheels, so only w2 and w4 keep Speed.
-             w1.GetComponent<WheelCollider>().motorTorque = -10;
-             w3.GetComponent<WheelCollider>().motorTorque=-10;
+             // With no brake held, w1 and w3 idle at a small reverse torque of -10 while no gas or
+             // reverse torque is set on them.
+             if (w1.GetComponent<WheelCollider>().motorTorque == 0) w1.GetComponent<WheelCollider>().motorTorque = -10;
+             if (w3.GetComponent<WheelCollider>().motorTorque == 0) w3.GetComponent<WheelCollider>().motorTorque=-10;
              SlBack1.transform.localPosition = new Vector3(SlBack1.transform.localPosition.x,
 	 	     SlBack1.transform.localPosition.y, 55);
              SlBack2.transform.localPosition = new Vector3(SlBack2.transform.localPosition.x,
@@ -177,10 +177,12 @@ public class Car : MonoBehaviour
                 }
                 if (Input.GetKeyUp ("s"))
                 {
-                    // Releasing s puts back the same -10 idle torque as the no-brake branch, on w1
-                    // and w3 only.
+                    // Releasing s stops w2 and w4 and puts back the same -10 idle torque as the
+                    // no-brake branch on w1 and w3.
                     w1.GetComponent<WheelCollider>().motorTorque = -10;
                     w3.GetComponent<WheelCollider>().motorTorque=-10;
+                    w2.GetComponent<WheelCollider>().motorTorque = 0;
+                    w4.GetComponent<WheelCollider>().motorTorque = 0;
                  }
                 if (Input.GetKey ("a"))
                 {
@@ -196,8 +198,8 @@ public class Car : MonoBehaviour
                    }
              }
          
-         // Ends the run by cutting torque on w1 and w3 only; the no-brake branch still sets -10 on
-         // them each frame.
+         // Ends the run by cutting torque on all four wheels each frame, since keys are no longer
+         // read.
          if (Enablo == 0) 
         {
          w1 = GameObject.Find("w1");
@@ -205,6 +207,8 @@ public class Car : MonoBehaviour
          
          w1.GetComponent<WheelCollider>().motorTorque = 0;
          w3.GetComponent<WheelCollider>().motorTorque = 0;
+         w2.GetComponent<WheelCollider>().motorTorque = 0;
+         w4.GetComponent<WheelCollider>().motorTorque = 0;
         }
     }
 }

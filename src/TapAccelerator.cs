@@ -32,10 +32,8 @@ public class TapAccelerator : MonoBehaviour {
                        gameObject.GetComponent<GUITexture>().texture = 
                            PressedTexture;
                    }
-                   // Torque is cleared only when a touch is cancelled. A touch that simply ends
-                   // leaves the gas on, so the wheels keep Speed until Car's idle torque overrides
-                   // it.
-                   if (touch.phase == TouchPhase.Canceled && this.GetComponent<GUITexture>().HitTest(touch.position))
+                   // Torque is cleared when a touch on the button ends or is cancelled.
+                   if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && this.GetComponent<GUITexture>().HitTest(touch.position))
                    {
                        w1 = GameObject.Find("w1");
                        w2 = GameObject.Find("w3");

@@ -78,11 +78,13 @@ public class JobTests
 	[Fact]
 	public void KeysDriveTheCarAndTurnTheWheels()
 	{
-		string output = Play(Mission + "key w down\nframe\nshow w2\nframe\nshow :HLFW002\nkey w up\nkey s down\nframe\nshow w4\n"
-			+ "key s up\nkey a down\nkey c down\nframe\nshow car\n");
+		string output = Play(Mission + "key w down\nframe\nshow w2\nframe\nshow :HLFW002\nshow w1\nkey w up\nkey s down\nframe\nshow w4\n"
+			+ "key s up\nkey a down\nkey c down\nframe\nshow car\nshow w4\n");
 		Assert.Contains("w2 position (0, 0, 0) rotation {X:0 Y:0 Z:0 W:1} scale (1, 1, 1) active True motorTorque 100 brakeTorque 0 rpm 100\n", output);
 		Assert.Contains(":HLFW002 position (0, 0, 0) rotation {X:-0.173648", output);
 		Assert.Contains("w4 position (0, 0, 0) rotation {X:0 Y:0 Z:0 W:1} scale (1, 1, 1) active True motorTorque -100", output);
+		Assert.Contains("w1 position (0, 0, 0) rotation {X:0 Y:0 Z:0 W:1} scale (1, 1, 1) active True motorTorque 100", output);
+		Assert.EndsWith("active True motorTorque 0 brakeTorque 0 rpm 0\n", output);
 		Assert.Contains("car position (-0.000436", output);
 		Assert.Contains("rotation {X:0 Y:-0.004363", output);
 		Assert.Contains("centerOfMass (0, -1.38, 0)", output);
@@ -101,7 +103,7 @@ public class JobTests
 	public void TouchButtonsDriveSteerAndSwapTheGasTexture()
 	{
 		string output = Play(Mission + "send car MMAcclrate\nsend car MMRight\nframe\nshow w4\nsend car MMRightRelease\nframe\nshow car\n"
-			+ "touch 700 40 Began\nframe\nshow w1\nshow GuiBtnGas\ntouch 700 40 Canceled\nframe\nshow GuiBtnGas\n");
+			+ "touch 700 40 Began\nframe\nshow w1\nshow GuiBtnGas\ntouch 700 40 Ended\nframe\nshow GuiBtnGas\n");
 		Assert.Contains("w4 position (0, 0, 0) rotation {X:0 Y:0 Z:0 W:1} scale (1, 1, 1) active True motorTorque 100 brakeTorque 0 rpm 100\n", output);
 		Assert.Contains("car position (0, 0, 0) rotation {X:0 Y:0.004363", output);
 		Assert.Contains("w1 position (0, 0, 0) rotation {X:0 Y:0 Z:0 W:1} scale (1, 1, 1) active True motorTorque 100", output);
@@ -113,7 +115,7 @@ public class JobTests
 	public void TrailerWheelsFollowTheCrossedWheels()
 	{
 		string output = Play(Mission + "key w down\nframe 3\nshow a2\nshow a3\n");
-		Assert.Contains("a2 position (0, 0, 0) rotation {X:0.139173", output);
+		Assert.Contains("a2 position (0, 0, 0) rotation {X:0.325568", output);
 		Assert.Contains("a3 position (0, 0, 0) rotation {X:-0.342020", output);
 	}
 
@@ -131,7 +133,7 @@ public class JobTests
 	[Fact]
 	public void FinishShowsTheCompletionMessagesAndMovesTheButtonsAway()
 	{
-		string output = Play(Mission + "hit Finish\nkey w down\nframe\nshow w2\nhit Land1\nhit Finish\nshow _ADSTEXT!2\nshow _ADSTEXT!3\nshow _ADSTEXT!4\nshow GuiBtnStop\n");
+		string output = Play(Mission + "key w down\nframe\nhit Finish\nframe\nshow w2\nhit Land1\nhit Finish\nshow _ADSTEXT!2\nshow _ADSTEXT!3\nshow _ADSTEXT!4\nshow GuiBtnStop\n");
 		Assert.Contains("_ADSTEXT!2 position (-3000, 0.5, 0)", output);
 		Assert.Contains("_ADSTEXT!3 position (0.03, 0.35, 0)", output);
 		Assert.Contains("_ADSTEXT!4 position (0.03, 0.2, 0)", output);
