@@ -1,10 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Turns the main camera around the car by the drag while sss is 1; TFC sets and clears sss.
+/// Turns the main camera around the car by the drag while Orbiting is 1; TFC sets and clears
+/// Orbiting.
 /// </summary>
 public class MouseOrbit : MonoBehaviour {
-    static public int sss;
+    static public int Orbiting;
 
 	// Use this for initialization
 	void Start () {
@@ -13,7 +14,7 @@ public class MouseOrbit : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (sss == 1)
+        if (Orbiting == 1)
         {
             GameObject AutoMobile = GameObject.Find("car");
             transform.RotateAround(AutoMobile.transform.position, Vector3.up, Input.GetAxis("Mouse X"));

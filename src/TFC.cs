@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Sets MouseOrbit.sss to 1 when a touch begins on this texture, and back to 0 only when the touch
-/// is cancelled.
+/// Sets MouseOrbit.Orbiting to 1 when a touch begins on this texture, and back to 0 only when the
+/// touch is cancelled.
 /// </summary>
 public class TFC : MonoBehaviour {
 
@@ -19,12 +19,12 @@ public class TFC : MonoBehaviour {
              {
                 if (touch.phase == TouchPhase.Began && this.GetComponent<GUITexture>().HitTest(touch.position))
                      {
-                        MouseOrbit.sss=1;
+                        MouseOrbit.Orbiting=1;
                      }
-                  // A touch that simply ends does not match this check, so sss stays at 1.
+                  // A touch that simply ends does not match this check, so Orbiting stays at 1.
                   if (touch.phase == TouchPhase.Canceled && this.GetComponent<GUITexture>().HitTest(touch.position))
                      {
-                         MouseOrbit.sss=0;
+                         MouseOrbit.Orbiting=0;
                      }
              }
         }
