@@ -17,18 +17,17 @@ public class TapAccelerator : MonoBehaviour {
             if (Input.touchCount > 0)
             {
                 GameObject w1;
-                GameObject w2;
+                GameObject w3;
                foreach (Touch touch in Input.touches)
                {
 
-                 // A touch that begins on the button sets Speed on w1 and w3. The object stored in
-                 // w2 is actually w3.
+                 // A touch that begins on the button sets Speed on w1 and w3.
                  if (touch.phase == TouchPhase.Began && this.GetComponent<GUITexture>().HitTest(touch.position))
                    {
                        w1 = GameObject.Find("w1");
-                       w2 = GameObject.Find("w3");
+                       w3 = GameObject.Find("w3");
                        w1.GetComponent<WheelCollider>().motorTorque = Car.Speed;
-                       w2.GetComponent<WheelCollider>().motorTorque = Car.Speed;
+                       w3.GetComponent<WheelCollider>().motorTorque = Car.Speed;
                        gameObject.GetComponent<GUITexture>().texture = 
                            PressedTexture;
                    }
@@ -36,9 +35,9 @@ public class TapAccelerator : MonoBehaviour {
                    if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) && this.GetComponent<GUITexture>().HitTest(touch.position))
                    {
                        w1 = GameObject.Find("w1");
-                       w2 = GameObject.Find("w3");
+                       w3 = GameObject.Find("w3");
                        w1.GetComponent<WheelCollider>().motorTorque = 0;
-                       w2.GetComponent<WheelCollider>().motorTorque = 0;
+                       w3.GetComponent<WheelCollider>().motorTorque = 0;
                        gameObject.GetComponent<GUITexture>().texture=
                            ReleasedTexture;
                    }
