@@ -24,7 +24,6 @@ public class Car : MonoBehaviour
         GameObject w2 = GameObject.Find("w2");
         GameObject w3 = GameObject.Find("w3");
         GameObject w4 = GameObject.Find("w4");
-        GameObject AutoMobile = GameObject.Find("car");
         w1.GetComponent<WheelCollider>().motorTorque = Speed;
         w3.GetComponent<WheelCollider>().motorTorque = Speed;
         w2.GetComponent<WheelCollider>().motorTorque = Speed;
@@ -53,7 +52,6 @@ public class Car : MonoBehaviour
         GameObject w2 = GameObject.Find("w2");
         GameObject w3 = GameObject.Find("w3");
         GameObject w4 = GameObject.Find("w4");
-        GameObject AutoMobile = GameObject.Find("car");
 
         w1.GetComponent<WheelCollider>().motorTorque = 0;
         w3.GetComponent<WheelCollider>().motorTorque = 0;

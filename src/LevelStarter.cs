@@ -18,9 +18,8 @@ public class LevelStarter : MonoBehaviour {
                   {
                     // Reloads the current mission, for example after a crash, and turns driving
                     // back on.
-                    int l = StartNewGame.level;
                     Car.Enablo = 1;
-                    Application.LoadLevel(l);
+                    Application.LoadLevel(StartNewGame.level);
                   }
              }
         }
